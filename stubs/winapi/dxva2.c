@@ -10,6 +10,7 @@
 #define ERROR_INVALID_PARAMETER 87
 #define ERROR_GRAPHICS_DDCCI_VCP_NOT_SUPPORTED 0xC0262584
 #define SELECT_BIT 0x8000
+#define CAPABILITIES "(prot(monitor)type(lcd)model(IXV2701)cmds(01 02 03 0C E3 F3)vcp(10 60(0F 11) EA)mccs_ver(2.2))"
 
 typedef struct
 {
@@ -31,11 +32,11 @@ void SetLastError(unsigned int error);
 static Monitor monitors[] =
 {
 	{
-		"(prot(monitor)type(lcd)model(IXV2701)cmds(01 02 03 0C E3 F3)vcp(10 60(0F 11) EA)mccs_ver(2.2))",
+		CAPABILITIES,
 		{ { 0x10, 100, { 80 } }, { 0x60, 0x12, { 0x0F } }, { 0xEA, 0xFF, { 0, 1 }, { [2] = "1,2,3,4,6" } } },
 	},
 	{
-		"(prot(monitor)type(lcd)model(IXV2701)cmds(01 02 03 0C E3 F3)vcp(10 60(0F 11) EA)mccs_ver(2.2))",
+		CAPABILITIES,
 		{ { 0x10, 100, { 50 } }, { 0x60, 0x12, { 0x11 } }, { 0xEA, 0xFF, { 0, 2 }, { [2] = "1,2,4" } } },
 	},
 };
