@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading.Tasks;
 using IXVEVO.Displays.DigitalSignature;
 using IXVEVO.Displays.Display.VCPManager;
@@ -49,13 +50,42 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// An unsigned file fails the signature check, and the failure is logged.
+		/// A listed class that the plug-in does not hold is logged, and the plug-ins listed after it still load.
 		/// </summary>
 		[Fact]
-		public void CheckSignatureRefusesAnUnsignedFile()
+		public void DllLoaderGoesOnPastAClassThatIsNotFound()
 		{
-			Assert.False(new DigitalSignatureChecker(this.logger).CheckSignature(typeof(DllLoader).Assembly.Location));
+			var xmlPath = Path.Combine(Path.GetDirectoryName(typeof(DllLoader).Assembly.Location), "HinchDLLInfo.xml");
+			var xml = File.ReadAllText(xmlPath);
+			File.WriteAllText(xmlPath, xml.Replace("<DllCollection>", "<DllCollection><dll Manufacturer=\"IXVEVO\" Model=\"IXV2701\"><name>IXVEVO.Displays.VcpManager.dll</name><class>IXVEVO.Displays.VcpManager.Missing</class></dll>"));
+
+			try
+			{
+				Assert.IsType<IxvevoVcpManager>(new DllLoader(this.logger).GetClassInstance(true, "IXV9999"));
+				Assert.NotEmpty(this.logger.Exceptions);
+			}
+			finally
+			{
+				File.WriteAllText(xmlPath, xml);
+			}
+		}
+
+		/// <summary>
+		/// An unsigned file, and a signed file changed after signing, fail the signature check; the failure is logged.
+		/// </summary>
+		[Fact]
+		public void CheckSignatureRefusesUnsignedAndChangedFiles()
+		{
+			var checker = new DigitalSignatureChecker(this.logger);
+			Assert.False(checker.CheckSignature(typeof(DllLoader).Assembly.Location));
 			Assert.NotEmpty(this.logger.Exceptions);
+
+			var changed = Path.GetTempFileName();
+			var file = File.ReadAllBytes(typeof(BaseVcpManager).Assembly.Location);
+			file[file.Length / 3] ^= 1;
+			File.WriteAllBytes(changed, file);
+			Assert.False(checker.CheckSignature(changed));
+			File.Delete(changed);
 		}
 
 		/// <summary>

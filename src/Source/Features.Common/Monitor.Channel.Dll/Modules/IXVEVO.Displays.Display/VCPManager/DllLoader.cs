@@ -93,11 +93,11 @@ namespace IXVEVO.Displays.Display.VCPManager
 		/// </summary>
 		private void FillDllDictionary()
 		{
-			try
+			if (this.dllCollection?.DllList != null)
 			{
-				if (this.dllCollection?.DllList != null)
+				foreach (var singleDll in this.dllCollection?.DllList)
 				{
-					foreach (var singleDll in this.dllCollection?.DllList)
+					try
 					{
 						var dllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + singleDll.Name;
 
@@ -132,15 +132,15 @@ namespace IXVEVO.Displays.Display.VCPManager
 							}
 						}
 					}
+					catch (FileLoadException ex)
+					{
+						this.logger.LogException(ex);
+					}
+					catch (Exception ex)
+					{
+						this.logger.LogException(ex);
+					}
 				}
-			}
-			catch (FileLoadException ex)
-			{
-				this.logger.LogException(ex);
-			}
-			catch (Exception ex)
-			{
-				this.logger.LogException(ex);
 			}
 		}
 
