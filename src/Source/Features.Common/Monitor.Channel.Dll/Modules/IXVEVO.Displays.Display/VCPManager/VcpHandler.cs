@@ -99,7 +99,7 @@ namespace IXVEVO.Displays.Display.VCPManager
 		/// <returns>Result of operation.</returns>
 		public int ExecuteGetVcp(VcpFunction vcpFunction, bool isHpDisplay, string monitorProductName, IntPtr monitorHandle, out int maxVal, out bool executionStatus)
 		{
-			var currentValue = -1;
+			var currentValue = Constants.INVALID;
 			var baseVcpManager = this.dllLoader.GetClassInstance(isHpDisplay, monitorProductName);
 			maxVal = 0;
 			executionStatus = false;
@@ -165,12 +165,12 @@ namespace IXVEVO.Displays.Display.VCPManager
 				if (isSubCodeReq)
 				{
 					var readBit = this.GetReadBitOfSubCode(subVcpCommand);
-					var maxReadBit = readBit + 0xFF;
+					var maxReadBit = readBit + Constants.ByteMaxValue;
 
 					while (readBit <= maxReadBit)
 					{
-						var maxVal = -1;
-						var currentValue = -1;
+						var maxVal = Constants.INVALID;
+						var currentValue = Constants.INVALID;
 						var status = false;
 
 						await Task.Run(() => { currentValue = this.ExecuteGetVcpOfSubCodeArchitect(monitorHandle, vcpCommand, readBit, featType, out maxVal, out status); }).ConfigureAwait(false);
@@ -227,7 +227,7 @@ namespace IXVEVO.Displays.Display.VCPManager
 		/// <returns>CurrentValue.</returns>
 		private int ExecuteGetVcpOfSubCodeArchitect(IntPtr monitorHandle, byte vcpCommand, int readBit, FeatureType featureType, out int maxVal, out bool executionStatus)
 		{
-			int currentValue = -1;
+			int currentValue = Constants.INVALID;
 			maxVal = 0;
 			executionStatus = false;
 			WinApi.SetVCPFeature(monitorHandle, vcpCommand, readBit);
