@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using IXVEVO.Displays.Common.Interop;
 using IXVEVO.Displays.Common.Interop.Structures;
-using DisplayManager = IXVEVO.Displays.Display.DisplayManager;
 
 namespace IXVEVO.Displays.Display
 {

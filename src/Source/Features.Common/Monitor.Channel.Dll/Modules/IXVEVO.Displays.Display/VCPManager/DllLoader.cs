@@ -11,8 +11,6 @@ using IXVEVO.Displays.VcpManager;
 
 namespace IXVEVO.Displays.Display.VCPManager
 {
-	using XMLModel;
-
 	/// <summary>
 	/// This call will load all the Dll's from Assembly folder.
 	/// </summary>
@@ -95,7 +93,7 @@ namespace IXVEVO.Displays.Display.VCPManager
 		{
 			if (this.dllCollection?.DllList != null)
 			{
-				foreach (var singleDll in this.dllCollection?.DllList)
+				foreach (var singleDll in this.dllCollection.DllList)
 				{
 					try
 					{
@@ -105,12 +103,12 @@ namespace IXVEVO.Displays.Display.VCPManager
 						var signatureChecker = new DigitalSignatureChecker(this.logger);
 						if (!signatureChecker.CheckSignature(dllPath))
 						{
-							this.logger.WriteLog(EventLevel.Informational, $"Signature check failed!!!.");
+							this.logger.WriteLog(EventLevel.Informational, "Signature check failed!!!.");
 
 							continue;
 						}
 
-						this.logger.WriteLog(EventLevel.Informational, $"Signature check passed.");
+						this.logger.WriteLog(EventLevel.Informational, "Signature check passed.");
 
 						var assemblyToLoad = Assembly.LoadFrom(dllPath);
 						var classInstance = (BaseVcpManager)Activator.CreateInstance(assemblyToLoad.GetType(singleDll.Class));
