@@ -19,32 +19,32 @@ namespace IXVEVO.Displays.Display
 		{
 			var uidList = new Dictionary<string, string>();
 
-			var usbDisplay = new DisplayDevice();
-			usbDisplay.cb = Marshal.SizeOf(usbDisplay);
+			var displayDevice = new DisplayDevice();
+			displayDevice.cb = Marshal.SizeOf(displayDevice);
 
-			for (uint id = 0; WinApi.EnumDisplayDevices(null, id, ref usbDisplay, 0); id++)
+			for (uint id = 0; WinApi.EnumDisplayDevices(null, id, ref displayDevice, 0); id++)
 			{
-				WinApi.EnumDisplayDevices(usbDisplay.DeviceName, 0, ref usbDisplay, 1);
+				WinApi.EnumDisplayDevices(displayDevice.DeviceName, 0, ref displayDevice, 1);
 
-				if (string.IsNullOrEmpty(usbDisplay.DeviceName) && string.IsNullOrEmpty(usbDisplay.DeviceID))
+				if (string.IsNullOrEmpty(displayDevice.DeviceName) && string.IsNullOrEmpty(displayDevice.DeviceID))
 				{
 					continue;
 				}
 
 				string[] deviceIdStr = null;
-				Screen screenDetails = this.GetDisplayResolution(usbDisplay.DeviceName);
+				Screen screenDetails = this.GetDisplayResolution(displayDevice.DeviceName);
 
-				if (usbDisplay.DeviceID.Contains("#") && usbDisplay.DeviceID.Contains("&"))
+				if (displayDevice.DeviceID.Contains("#") && displayDevice.DeviceID.Contains("&"))
 				{
-					deviceIdStr = usbDisplay.DeviceID.Split('#')[2].Split('&');
+					deviceIdStr = displayDevice.DeviceID.Split('#')[2].Split('&');
 				}
 
-				if (screenDetails != null && deviceIdStr != null && deviceIdStr.Length > 3 && !string.IsNullOrEmpty(usbDisplay.DeviceName))
+				if (screenDetails != null && deviceIdStr != null && deviceIdStr.Length > 3 && !string.IsNullOrEmpty(displayDevice.DeviceName))
 				{
-					uidList.Add(usbDisplay.DeviceName, deviceIdStr[3]);
+					uidList.Add(displayDevice.DeviceName, deviceIdStr[3]);
 				}
 
-				usbDisplay.cb = Marshal.SizeOf(usbDisplay);
+				displayDevice.cb = Marshal.SizeOf(displayDevice);
 			}
 
 			return uidList;

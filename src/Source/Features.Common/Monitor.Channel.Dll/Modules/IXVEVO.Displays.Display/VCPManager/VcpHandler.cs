@@ -17,12 +17,12 @@ namespace IXVEVO.Displays.Display.VCPManager
 	public class VcpHandler
 	{
 		/// <summary>
-		/// Dll Loader test.
+		/// Dll loader.
 		/// </summary>
 		private readonly DllLoader dllLoader;
 
 		/// <summary>
-		/// Logging test.
+		/// Logging.
 		/// </summary>
 		private readonly ILogger logger;
 
