@@ -6,12 +6,12 @@ using Xunit;
 namespace IXVEVO.Displays.Display.Tests
 {
 	/// <summary>
-	/// Monitors, capabilities and VCP values (J1 to J3).
+	/// Monitors, capabilities and VCP values.
 	/// </summary>
 	public class MonitorTests
 	{
 		/// <summary>
-		/// J1: the monitors that a screen shows, with their UIDs; the adapter with no monitor is left out.
+		/// The monitors that a screen shows, with their UIDs; the adapter with no monitor is left out.
 		/// </summary>
 		[Fact]
 		public void GetUidListGivesEachActiveMonitorWithItsUid()
@@ -27,7 +27,7 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// J2: the capabilities string; an invalid handle gives an empty string.
+		/// The capabilities string; an invalid handle gives an empty string.
 		/// </summary>
 		[Fact]
 		public void GetMonitorCapabilitiesReadsTheString()
@@ -37,7 +37,7 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// J3: a code's current value and maximum; an invalid handle gives Status false.
+		/// A code's current value and maximum; an invalid handle gives Status false.
 		/// </summary>
 		[Fact]
 		public void GetVcpFeatureReadsCurrentAndMaximum()

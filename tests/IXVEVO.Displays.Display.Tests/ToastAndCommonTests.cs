@@ -7,12 +7,12 @@ using Xunit;
 namespace IXVEVO.Displays.Display.Tests
 {
 	/// <summary>
-	/// Toasts and common paths (J8, J9).
+	/// Toasts and common paths.
 	/// </summary>
 	public class ToastAndCommonTests
 	{
 		/// <summary>
-		/// J8: the toast carries title, message and image; an empty application name gives false and is logged.
+		/// The toast carries title, message and image; an empty application name gives false and is logged.
 		/// </summary>
 		[Fact]
 		public void PopupToastShowsTitleMessageAndImage()
@@ -37,7 +37,7 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// J9: the Scheduler's folder and files, and the firmware folder.
+		/// The Scheduler's folder and files, and the firmware folder.
 		/// </summary>
 		[Fact]
 		public void CommonGivesSchedulerAndFirmwareLocations()

@@ -10,7 +10,7 @@ using Xunit;
 namespace IXVEVO.Displays.Display.Tests
 {
 	/// <summary>
-	/// Plug-ins and display features (J4 to J7) on the monitor of handle 1.
+	/// Plug-ins and display features on the monitor of handle 1.
 	/// </summary>
 	public class VcpTests
 	{
@@ -38,7 +38,7 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// J4: the signed plug-ins load, and a model that the XML does not list gets its group's Default.
+		/// The signed plug-ins load, and a model that the XML does not list gets its group's Default.
 		/// </summary>
 		[Fact]
 		public void DllLoaderPicksTheDefaultManagerOfTheGroup()
@@ -89,7 +89,7 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// J5 and J6: a plain value; a negative value gives false and changes nothing.
+		/// A plain value; a negative value gives false and changes nothing.
 		/// </summary>
 		[Fact]
 		public void BrightnessIsSetAndReadBack()
@@ -103,7 +103,7 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// J5 and J6: a fixed value goes out by its SubVcpFunction and comes back as it.
+		/// A fixed value goes out by its SubVcpFunction and comes back as it.
 		/// </summary>
 		[Fact]
 		public void InputSourceIsSetAndReadBackAsSubVcpFunction()
@@ -115,7 +115,7 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// J5 and J6: a value behind a subcode, on an IXVEVO display only.
+		/// A value behind a subcode, on an IXVEVO display only.
 		/// </summary>
 		[Fact]
 		public void PartitionValueIsSetAndReadBackThroughItsSubcode()
@@ -129,7 +129,7 @@ namespace IXVEVO.Displays.Display.Tests
 		}
 
 		/// <summary>
-		/// J7: the string behind a subcode, read four characters at a time.
+		/// The string behind a subcode, read four characters at a time.
 		/// </summary>
 		/// <returns>The test.</returns>
 		[Fact]
