@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using IXVEVO.Displays.DigitalSignature;
+using IXVEVO.Displays.Display.Util;
 using IXVEVO.Displays.Display.VCPManager;
 using IXVEVO.Displays.Enum;
 using IXVEVO.Displays.VcpManager;
@@ -55,7 +56,7 @@ namespace IXVEVO.Displays.Display.Tests
 		[Fact]
 		public void DllLoaderGoesOnPastAClassThatIsNotFound()
 		{
-			var xmlPath = Path.Combine(Path.GetDirectoryName(typeof(DllLoader).Assembly.Location), "HinchDLLInfo.xml");
+			var xmlPath = Path.Combine(Path.GetDirectoryName(typeof(DllLoader).Assembly.Location), Constants.HinchDLLXmlFileName);
 			var xml = File.ReadAllText(xmlPath);
 			File.WriteAllText(xmlPath, xml.Replace("<DllCollection>", "<DllCollection><dll Manufacturer=\"IXVEVO\" Model=\"IXV2701\"><name>IXVEVO.Displays.VcpManager.dll</name><class>IXVEVO.Displays.VcpManager.Missing</class></dll>"));
 

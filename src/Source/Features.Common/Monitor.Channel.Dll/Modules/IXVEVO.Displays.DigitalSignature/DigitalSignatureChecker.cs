@@ -38,14 +38,15 @@ namespace IXVEVO.Displays.DigitalSignature
 			try
 			{
 				var certificate = new X509Certificate2(X509Certificate.CreateFromSignedFile(filePath));
-				var chain = new X509Chain();
-				chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
 
 				if (!MatchesItsSignature(filePath))
 				{
 					this.logger.WriteLog(EventLevel.Warning, $"DigitalSignatureChecker::CheckSignature - {filePath} was changed after it was signed.");
 					return false;
 				}
+
+				var chain = new X509Chain();
+				chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
 
 				if (chain.Build(certificate))
 				{
